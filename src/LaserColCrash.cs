@@ -19,9 +19,8 @@ public class LaserColCrash : UnityEngine.MonoBehaviour
         col = ((UnityEngine.Mathf.Sin((UnityEngine.Time.time * 8)) + 1) / 2);
         // The step is per frame, not per second, so at 60 fps the blend reaches 1 in about a third
         // of a second.
-        this.cnt += 0.05f;
-        // flag makes the hologram and animation start only once; cnt is pinned at 1 at that
-        // moment, although later frames raise it again.
+        if (this.flag == 0) this.cnt += 0.05f;
+        // flag makes the hologram and animation start only once, and holds cnt at 1 from then on.
         if (this.cnt > 1 && this.flag == 0)
         {
             this.cnt = 1;

@@ -1,6 +1,6 @@
 /// <summary>
-/// This object steps the full speed value every frame, without deltaTime, so how fast it moves
-/// depends on the frame rate.
+/// Moves the object toward the camera at the game speed, scaled by frame time, and removes it past
+/// -80 in z.
 /// </summary>
 [System.Serializable]
 public class MoveObject : UnityEngine.MonoBehaviour
@@ -13,7 +13,7 @@ public class MoveObject : UnityEngine.MonoBehaviour
     {
         if (!StaticVariables.paused)
         {
-            this.transform.Translate(new UnityEngine.Vector3(0, 0, -StaticVariables.speed), 0);
+            this.transform.Translate(new UnityEngine.Vector3(0, 0, (-StaticVariables.speed * UnityEngine.Time.deltaTime)), 0);
             if (this.transform.position.z < -80 && ((bool)this.gameObject))
             {
                 UnityEngine.Object.Destroy(this.gameObject);
