@@ -35,8 +35,7 @@ public static class Program
         materials.blockCracked = Animated(Prefab("blockCracked"), "idle", 1);
         materials.crackDecal = Prefab("crackDecal");
         materials.decalCrackedAnim = Animated(Prefab("decalCrackedAnim"), "crash", 1);
-        materials.decalCrackedAnim.renderer.material = new Material();
-        new GameObject("Piece").transform.parent = materials.decalCrackedAnim.transform;
+        Prefab("Piece").transform.parent = materials.decalCrackedAnim.transform;
         materials.emptyMat = new Material();
         main.AddComponent("PlayerControl");
         main.AddComponent("Info");

@@ -1,14 +1,13 @@
 /// <summary>
-/// An antibonus: raises the track speed for a few seconds, the antibonus music playing in place of
-/// the main music, then puts both back and removes itself. Removed early by a crash, it puts
-/// nothing back.
+/// An antibonus: raises the track speed by its factor for a few seconds, the antibonus music playing
+/// in place of the main music, then takes the factor off again, puts the music back and removes
+/// itself. Removed early by a crash, it puts nothing back.
 /// </summary>
 [System.Serializable]
 public class AB_Accelerate : UnityEngine.MonoBehaviour
 {
     public float duration;
     public float speedFactor;
-    private float oldSpeed;
     private float timer;
     private GameMaterials GameMatComp;
 
@@ -21,7 +20,6 @@ public class AB_Accelerate : UnityEngine.MonoBehaviour
     public virtual void Start()
     {
         this.GameMatComp = (GameMaterials)this.gameObject.GetComponent("GameMaterials");
-        this.oldSpeed = StaticVariables.speed;
         StaticVariables.speed *= this.speedFactor;
         this.timer = UnityEngine.Time.time;
         this.GameMatComp.MainMusic.Stop();
@@ -32,7 +30,7 @@ public class AB_Accelerate : UnityEngine.MonoBehaviour
     {
         if ((UnityEngine.Time.time - this.timer) > this.duration)
         {
-            StaticVariables.speed = this.oldSpeed;
+            StaticVariables.speed /= this.speedFactor;
             this.GameMatComp.AntibonusMusic.Stop();
             this.GameMatComp.MainMusic.Play();
             UnityEngine.Object.Destroy(this);

@@ -30,12 +30,12 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        private Material shared;
+        private Material assigned;
 
         public Material material
         {
-            get => shared ??= new Material();
-            set => shared = value;
+            get => assigned ??= new Material();
+            set => assigned = value;
         }
 
         // A text's bounds widen by a tenth for each character; anything else is a unit cube.
