@@ -200,7 +200,7 @@ namespace UnityEngine
             foreach (Animation a in Live<Animation>()) a.Step(deltaTime);
             foreach (AudioSource a in Live<AudioSource>()) a.Step(deltaTime);
             GUI.draws.Clear();
-            foreach (MonoBehaviour s in Live<MonoBehaviour>()) Call(s, "OnGUI");
+            foreach (MonoBehaviour s in Live<MonoBehaviour>().Where(s => s.started)) Call(s, "OnGUI");
             foreach (Object o in destroying.ToArray()) Remove(o);
             destroying.Clear();
         }
