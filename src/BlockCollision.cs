@@ -116,8 +116,7 @@ public class BlockCollision : MonoBehaviour
          brCrsh++;
          PlayerPrefs.SetInt("Statistics_BlocksCrashed",brCrsh);
          
-        GameObject cacksObj = null;
-        cacksObj = (GameObject)Instantiate((GameObject)gameMaterialsComp.blockCracked, new Vector3( transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+        GameObject cacksObj = (GameObject)Instantiate((GameObject)gameMaterialsComp.blockCracked, new Vector3( transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
         cacksObj.AddComponent("MoveCrackedBlock");
         
                // The sound is skipped rather than restarted if it is already playing, so rapid
@@ -156,13 +155,11 @@ public class BlockCollision : MonoBehaviour
                 // against its face.
                 player.transform.position = new Vector3 (player.transform.position.x, player.transform.position.y, transform.position.z - 1.7738710f);
                 
-                float  cmy = -0.28f;
                 Vector3 cmp = camPivot.transform.localPosition;
-                    cmp.y = cmy;
+                    cmp.y = -0.28f;
                 camPivot.transform.localPosition = cmp;
                 
-                GameObject crackObj = null;
-                crackObj = (GameObject)Instantiate((GameObject)gameMaterialsComp.crackDecal, new Vector3( transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+                GameObject crackObj = (GameObject)Instantiate((GameObject)gameMaterialsComp.crackDecal, new Vector3( transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
                 crackObj.transform.parent = transform;
                 crackObj.transform.localPosition = new Vector3(0.51f, 0, 0);
                 // Set before the crash animation so no other block or pickup reacts during the

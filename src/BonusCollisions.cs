@@ -148,15 +148,13 @@ public class BonusCollisions : MonoBehaviour
          if(gameItemId == 5){
                 
 
-                      float scrAlpha = 1.0f;
                       Color scrCol  = ScorePlaneInfo.renderer.material.color;
             
-                      scrCol.a = scrAlpha;               
+                      scrCol.a = 1.0f;               
           ScorePlaneInfo.renderer.material.color =scrCol;
                       
-                      float offsY = 0.8f;
                       Vector2 offsUV = ScorePlaneInfo.renderer.material.mainTextureOffset;
-                      offsUV.y = offsY;               
+                      offsUV.y = 0.8f;               
           ScorePlaneInfo.renderer.material.mainTextureOffset =offsUV;
                       
                       
@@ -183,15 +181,13 @@ public class BonusCollisions : MonoBehaviour
          if(gameItemId == 6){
                 
 
-                      float scrAlpha = 1.0f;
                       Color scrCol  = ScorePlaneInfo.renderer.material.color;
             
-                      scrCol.a = scrAlpha;               
+                      scrCol.a = 1.0f;               
           ScorePlaneInfo.renderer.material.color =scrCol;
                       
-                      float offsY = 0.6f;
                       Vector2 offsUV = ScorePlaneInfo.renderer.material.mainTextureOffset;
-                      offsUV.y = offsY;               
+                      offsUV.y = 0.6f;               
           ScorePlaneInfo.renderer.material.mainTextureOffset =offsUV;
                         if(ScorePlaneInfo.GetComponent("HideScoresBar")==null){
                       ScorePlaneInfo.AddComponent("HideScoresBar");
@@ -211,15 +207,13 @@ public class BonusCollisions : MonoBehaviour
          if(gameItemId == 7){
                 
 
-                      float scrAlpha = 1.0f;
                       Color scrCol  = ScorePlaneInfo.renderer.material.color;
             
-                      scrCol.a = scrAlpha;               
+                      scrCol.a = 1.0f;               
           ScorePlaneInfo.renderer.material.color =scrCol;
                       
-                      float offsY = 0.4f;
                       Vector2 offsUV = ScorePlaneInfo.renderer.material.mainTextureOffset;
-                      offsUV.y = offsY;               
+                      offsUV.y = 0.4f;               
           ScorePlaneInfo.renderer.material.mainTextureOffset =offsUV;
                         if(ScorePlaneInfo.GetComponent("HideScoresBar")==null){
                       ScorePlaneInfo.AddComponent("HideScoresBar");
@@ -239,15 +233,13 @@ public class BonusCollisions : MonoBehaviour
          if(gameItemId == 8){
                 
 
-                      float scrAlpha = 1.0f;
                       Color scrCol  = ScorePlaneInfo.renderer.material.color;
             
-                      scrCol.a = scrAlpha;               
+                      scrCol.a = 1.0f;               
           ScorePlaneInfo.renderer.material.color =scrCol;
                       
-                      float offsY = 0.2f;
                       Vector2 offsUV = ScorePlaneInfo.renderer.material.mainTextureOffset;
-                      offsUV.y = offsY;               
+                      offsUV.y = 0.2f;               
           ScorePlaneInfo.renderer.material.mainTextureOffset =offsUV;
                         if(ScorePlaneInfo.GetComponent("HideScoresBar")==null){
                       ScorePlaneInfo.AddComponent("HideScoresBar");
@@ -271,8 +263,7 @@ public class BonusCollisions : MonoBehaviour
         
         if(gameItemId!=4){
                     
-                GameObject crackObj = null;
-                crackObj = (GameObject)Instantiate((GameObject)gameMaterialsComp.decalCrackedAnim, new Vector3( transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+                GameObject crackObj = (GameObject)Instantiate((GameObject)gameMaterialsComp.decalCrackedAnim, new Vector3( transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
                 crackObj.transform.eulerAngles = transform.eulerAngles;
                 crackObj.AddComponent("MoveCrackedDecal");
                 

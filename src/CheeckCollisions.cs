@@ -33,9 +33,8 @@ public class CheeckCollisions : MonoBehaviour
                 // Moves the player 1.773871 in front of the hit object's z, the same offset
                 // BlockCollision uses.
                 transform.position = new Vector3 (transform.position.x, transform.position.y, collision.gameObject.transform.position.z - 1.773871f);
-                float  cmy = -0.28f;
                 Vector3 cmp = GameObject.Find("Player/CameraPivot").transform.localPosition;
-                    cmp.y = cmy;
+                    cmp.y = -0.28f;
                 GameObject.Find("Player/CameraPivot").transform.localPosition = cmp;
                 
                 // The decal is optional; when assigned it sits 0.51 in front of the hit object.

@@ -13,8 +13,7 @@ public class HideScoresBar : UnityEngine.MonoBehaviour
         this.barColor = 1f;
         this.oldPosY = 0f;
         UnityEngine.Vector3 pos = this.transform.localPosition;
-        float oldY = oldPosY;
-        pos.y = oldY;
+        pos.y = oldPosY;
         this.transform.localPosition = pos;
     }
 
@@ -24,15 +23,13 @@ public class HideScoresBar : UnityEngine.MonoBehaviour
         // written straight into the material alpha.
         this.barColor -= (1.5f * UnityEngine.Time.deltaTime);
         UnityEngine.Color color = this.renderer.material.color;
-        float a = barColor;
-        color.a = a;
+        color.a = barColor;
         this.renderer.material.color = color;
         this.transform.Translate(0f, (0.05f * UnityEngine.Time.deltaTime), 0f, UnityEngine.Space.Self);
         if (barColor < 0f)
         {
             UnityEngine.Vector3 pos = this.transform.localPosition;
-            float y = oldPosY;
-            pos.y = y;
+            pos.y = oldPosY;
             this.transform.localPosition = pos;
             // Only this component is destroyed, so the bar object stays in the scene and can get a
             // fresh HideScoresBar on the next shield hit.

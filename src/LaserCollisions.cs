@@ -80,13 +80,11 @@ public class LaserCollisions : UnityEngine.MonoBehaviour
             // The score must be strictly above 20000, so a score of exactly 20000 ends the game.
             if (StaticVariables.playerScore > 20000f)
             {
-                float a = 1;
                 UnityEngine.Color color = ScorePlaneInfo.renderer.material.color;
-                color.a = a;
+                color.a = 1;
                 ScorePlaneInfo.renderer.material.color = color;
-                int xo = 0;
                 UnityEngine.Vector2 offset = ScorePlaneInfo.renderer.material.mainTextureOffset;
-                offset.y = xo;
+                offset.y = 0;
                 ScorePlaneInfo.renderer.material.mainTextureOffset = offset;
                 // Replacing an existing HideScoresBar restarts the fade from full alpha, even if a
                 // shield hit happened moments before.

@@ -24,8 +24,7 @@ public class PositionScorePlaneInfo : UnityEngine.MonoBehaviour
             posX = (this.go.renderer.bounds.size.x + 0.14f);
         }
         UnityEngine.Vector3 pos = this.transform.localPosition;
-        float a = posX;
-        pos.x = a;
+        pos.x = posX;
         this.transform.localPosition = pos;
     }
 
