@@ -116,7 +116,7 @@ public class BlockCollision : MonoBehaviour
          brCrsh++;
          PlayerPrefs.SetInt("Statistics_BlocksCrashed",brCrsh);
          
-        GameObject cacksObj = (GameObject)Instantiate((GameObject)gameMaterialsComp.blockCracked, new Vector3( transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+        GameObject cacksObj = (GameObject)Instantiate(gameMaterialsComp.blockCracked, new Vector3( transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
         cacksObj.AddComponent("MoveCrackedBlock");
         
                // The sound is skipped rather than restarted if it is already playing, so rapid
@@ -159,7 +159,7 @@ public class BlockCollision : MonoBehaviour
                     cmp.y = -0.28f;
                 camPivot.transform.localPosition = cmp;
                 
-                GameObject crackObj = (GameObject)Instantiate((GameObject)gameMaterialsComp.crackDecal, new Vector3( transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+                GameObject crackObj = (GameObject)Instantiate(gameMaterialsComp.crackDecal, new Vector3( transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
                 crackObj.transform.parent = transform;
                 crackObj.transform.localPosition = new Vector3(0.51f, 0, 0);
                 // Set before the crash animation so no other block or pickup reacts during the

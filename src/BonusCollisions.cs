@@ -263,7 +263,7 @@ public class BonusCollisions : MonoBehaviour
         
         if(gameItemId!=4){
                     
-                GameObject crackObj = (GameObject)Instantiate((GameObject)gameMaterialsComp.decalCrackedAnim, new Vector3( transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+                GameObject crackObj = (GameObject)Instantiate(gameMaterialsComp.decalCrackedAnim, new Vector3( transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
                 crackObj.transform.eulerAngles = transform.eulerAngles;
                 crackObj.AddComponent("MoveCrackedDecal");
                 
@@ -293,7 +293,7 @@ public class BonusCollisions : MonoBehaviour
         
          public void CreateHologramww(int anim)
     {
-        GameObject holo = (GameObject)Instantiate((GameObject)Resources.Load("Holo_yourdead",typeof(GameObject)), new Vector3( 0, 0, -1000), Quaternion.identity);
+        GameObject holo = (GameObject)Instantiate(Resources.Load("Holo_yourdead",typeof(GameObject)), new Vector3( 0, 0, -1000), Quaternion.identity);
         holo.transform.parent = GameObject.Find("Bone1").transform;
         holo.transform.localPosition = new Vector3(0, 0, 0);
       

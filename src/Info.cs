@@ -75,7 +75,7 @@ public class Info : UnityEngine.MonoBehaviour
         int length = txt.Length;
         for (int i = 0; i < length; ++i)
         {
-            UnityEngine.GUI.DrawTextureWithTexCoords(new UnityEngine.Rect((i * (fontSize / 1.2f)) + xpos, ypos, fontSize, fontSize), imageFont, GetRect(((int)txt[i])), true);
+            UnityEngine.GUI.DrawTextureWithTexCoords(new UnityEngine.Rect((i * (fontSize / 1.2f)) + xpos, ypos, fontSize, fontSize), imageFont, GetRect(txt[i]), true);
         }
     }
 

@@ -21,7 +21,7 @@ public class MoveCrackedBlock : UnityEngine.MonoBehaviour
             float pause = 2;
             // Lerp clamps t at 1, so after 2 s the factor stays 1; at 1 s it is 0.55.
             this.transform.Translate(new UnityEngine.Vector3(0, 0, (-StaticVariables.speed * UnityEngine.Time.deltaTime * UnityEngine.Mathf.Lerp(this.speed, 1, (((UnityEngine.Time.time - this.timer) / pause))))), 0);
-            if (this.transform.position.z < -80 && ((bool)this.gameObject))
+            if (this.transform.position.z < -80 && this.gameObject)
             {
                 UnityEngine.Object.Destroy(this.gameObject);
             }

@@ -20,7 +20,7 @@ public class MoveCrackedDecal : UnityEngine.MonoBehaviour
         {
             float pause = 0.6f;
             this.transform.Translate(new UnityEngine.Vector3(0, 0, (-StaticVariables.speed * UnityEngine.Time.deltaTime * UnityEngine.Mathf.Lerp(this.speed, 1, (((UnityEngine.Time.time - this.timer) / pause))))), 0);
-            if (this.transform.position.z < -80 && ((bool)this.gameObject))
+            if (this.transform.position.z < -80 && this.gameObject)
             {
                 UnityEngine.Object.Destroy(this.gameObject);
             }

@@ -14,7 +14,7 @@ public class MoveObject : UnityEngine.MonoBehaviour
         if (!StaticVariables.paused)
         {
             this.transform.Translate(new UnityEngine.Vector3(0, 0, (-StaticVariables.speed * UnityEngine.Time.deltaTime)), 0);
-            if (this.transform.position.z < -80 && ((bool)this.gameObject))
+            if (this.transform.position.z < -80 && this.gameObject)
             {
                 UnityEngine.Object.Destroy(this.gameObject);
             }
