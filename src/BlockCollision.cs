@@ -112,12 +112,12 @@ public class BlockCollision : MonoBehaviour
          StaticVariables.bonusHammer--;
                
          
-         int brCrsh =PlayerPrefs.GetInt("Statistics_BlocksCrashed");
-         brCrsh++;
-         PlayerPrefs.SetInt("Statistics_BlocksCrashed",brCrsh);
+         int blocksCrashed =PlayerPrefs.GetInt("Statistics_BlocksCrashed");
+         blocksCrashed++;
+         PlayerPrefs.SetInt("Statistics_BlocksCrashed",blocksCrashed);
          
-        GameObject cacksObj = (GameObject)Instantiate(gameMaterialsComp.blockCracked, new Vector3( transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
-        cacksObj.AddComponent("MoveCrackedBlock");
+        GameObject crackedBlockObj = (GameObject)Instantiate(gameMaterialsComp.blockCracked, new Vector3( transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+        crackedBlockObj.AddComponent("MoveCrackedBlock");
         
                // The sound is skipped rather than restarted if it is already playing, so rapid
                // smashes do not cut each other off.
@@ -125,8 +125,8 @@ public class BlockCollision : MonoBehaviour
                 bCrash.audio.Play();
                 }
         
-        cacksObj.animation["idle"].speed = 1;
-        cacksObj.animation.Play();                      
+        crackedBlockObj.animation["idle"].speed = 1;
+        crackedBlockObj.animation.Play();                      
        
         Destroy(gameObject);
      } 
@@ -155,9 +155,9 @@ public class BlockCollision : MonoBehaviour
                 // against its face.
                 player.transform.position = new Vector3 (player.transform.position.x, player.transform.position.y, transform.position.z - 1.7738710f);
                 
-                Vector3 cmp = camPivot.transform.localPosition;
-                    cmp.y = -0.28f;
-                camPivot.transform.localPosition = cmp;
+                Vector3 camPivotPos = camPivot.transform.localPosition;
+                    camPivotPos.y = -0.28f;
+                camPivot.transform.localPosition = camPivotPos;
                 
                 GameObject crackObj = (GameObject)Instantiate(gameMaterialsComp.crackDecal, new Vector3( transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
                 crackObj.transform.parent = transform;

@@ -269,9 +269,9 @@ public class BonusCollisions : MonoBehaviour
                 
                 // Each break-up fragment takes the pickup's current material so the pieces match
                 // it before the pickup itself is blanked.
-                int brAnimLng = crackObj.transform.childCount;
-                for( int bri = 0; brAnimLng>bri;bri++){
-               crackObj.transform.GetChild(bri).renderer.material = renderer.material;
+                int fragmentCount = crackObj.transform.childCount;
+                for( int i = 0; fragmentCount>i;i++){
+               crackObj.transform.GetChild(i).renderer.material = renderer.material;
                 }
                 
                crackObj.animation["crash"].speed = 2;

@@ -33,9 +33,9 @@ public class CheeckCollisions : MonoBehaviour
                 // Moves the player 1.773871 in front of the hit object's z, the same offset
                 // BlockCollision uses.
                 transform.position = new Vector3 (transform.position.x, transform.position.y, collision.gameObject.transform.position.z - 1.773871f);
-                Vector3 cmp = GameObject.Find("Player/CameraPivot").transform.localPosition;
-                    cmp.y = -0.28f;
-                GameObject.Find("Player/CameraPivot").transform.localPosition = cmp;
+                Vector3 camPivotPos = GameObject.Find("Player/CameraPivot").transform.localPosition;
+                    camPivotPos.y = -0.28f;
+                GameObject.Find("Player/CameraPivot").transform.localPosition = camPivotPos;
                 
                 // The decal is optional; when assigned it sits 0.51 in front of the hit object.
                 if(crackDecal) crackDecal.transform.position = new Vector3 (collision.gameObject.transform.position.x, collision.gameObject.transform.position.y, collision.gameObject.transform.position.z -0.51f);

@@ -5,12 +5,12 @@
 [System.Serializable]
 public class HideScoresBar : UnityEngine.MonoBehaviour
 {
-    private float barColor;
+    private float barAlpha;
     private float oldPosY;
 
     public virtual void Start()
     {
-        this.barColor = 1f;
+        this.barAlpha = 1f;
         this.oldPosY = 0f;
         UnityEngine.Vector3 pos = this.transform.localPosition;
         pos.y = oldPosY;
@@ -21,12 +21,12 @@ public class HideScoresBar : UnityEngine.MonoBehaviour
     {
         // At 1.5 per second the alpha goes from 1 to below 0 in roughly 0.67 s; the same value is
         // written straight into the material alpha.
-        this.barColor -= (1.5f * UnityEngine.Time.deltaTime);
+        this.barAlpha -= (1.5f * UnityEngine.Time.deltaTime);
         UnityEngine.Color color = this.renderer.material.color;
-        color.a = barColor;
+        color.a = barAlpha;
         this.renderer.material.color = color;
         this.transform.Translate(0f, (0.05f * UnityEngine.Time.deltaTime), 0f, UnityEngine.Space.Self);
-        if (barColor < 0f)
+        if (barAlpha < 0f)
         {
             UnityEngine.Vector3 pos = this.transform.localPosition;
             pos.y = oldPosY;

@@ -52,15 +52,15 @@ public class Info : UnityEngine.MonoBehaviour
         {
             // The shown score is five times playerScore, rounded up; playerScore 2469.1 gives
             // "12346".
-            string value_ = UnityEngine.Mathf.Ceil((StaticVariables.playerScore * 5)).ToString();
-            string res = value_;
+            string scoreText = UnityEngine.Mathf.Ceil((StaticVariables.playerScore * 5)).ToString();
+            string res = scoreText;
             // The loop runs ceil(length/3) - 1 times, inserting from the right, so "12346" becomes
             // "12 346" and "1234567" becomes "1 234 567"; three or fewer digits get no space.
-            for (int i = 1; i < UnityEngine.Mathf.Ceil((value_.Length / 3f)); i++)
+            for (int i = 1; i < UnityEngine.Mathf.Ceil((scoreText.Length / 3f)); i++)
             {
                 // Inserting from the right keeps the earlier offsets valid, since each space lands
                 // left of the digits not yet grouped.
-                res = res.Insert(((value_.Length - (i * 3))), " ");
+                res = res.Insert(((scoreText.Length - (i * 3))), " ");
             }
             this.tm.text = res;
         }

@@ -102,8 +102,8 @@ public class LaserCollisions : UnityEngine.MonoBehaviour
                 ShieldSnd.audio.Play();
                 // The LaserContact component is replaced so that its Start runs again and restarts
                 // the contact animation.
-                LaserContact ff = (LaserContact)StaticVariables.FlyingLaserContactPivot.transform.GetChild(0).gameObject.GetComponent("LaserContact");
-                UnityEngine.Object.Destroy(ff);
+                LaserContact laserContactComp = (LaserContact)StaticVariables.FlyingLaserContactPivot.transform.GetChild(0).gameObject.GetComponent("LaserContact");
+                UnityEngine.Object.Destroy(laserContactComp);
                 StaticVariables.FlyingLaserContactPivot.transform.GetChild(0).gameObject.AddComponent("LaserContact");
                 // Removing this component means each laser can cost points only once.
                 UnityEngine.Object.Destroy(this);
@@ -113,11 +113,11 @@ public class LaserCollisions : UnityEngine.MonoBehaviour
                 flying.SetActive(false);
                 // Acceleration is swapped for deceleration, and any reversed-controls effect is
                 // cleared before the crash plays.
-                AB_Accelerate acclerateObj = (AB_Accelerate)mainCont.GetComponent("AB_Accelerate");
-                UnityEngine.Object.Destroy(acclerateObj);
+                AB_Accelerate abAccelComp = (AB_Accelerate)mainCont.GetComponent("AB_Accelerate");
+                UnityEngine.Object.Destroy(abAccelComp);
                 mainCont.AddComponent("Decelerate");
-                AB_ReverseControl ll = (AB_ReverseControl)mainCont.GetComponent("AB_ReverseControl");
-                if (ll) UnityEngine.Object.Destroy(ll);
+                AB_ReverseControl abRevCtrlComp = (AB_ReverseControl)mainCont.GetComponent("AB_ReverseControl");
+                if (abRevCtrlComp) UnityEngine.Object.Destroy(abRevCtrlComp);
                 // A missing key reads as 0, so the first death stores 1.
                 int deathsFromLaser = UnityEngine.PlayerPrefs.GetInt("Statistics_DeathByLaser");
                 deathsFromLaser += 1;

@@ -43,11 +43,11 @@ public class LastSteps : UnityEngine.MonoBehaviour
             UnityEngine.PlayerPrefs.SetInt("Statistics_LastPlayTime", ((int)UnityEngine.Time.timeSinceLevelLoad));
             int totalPlayTime = (int)(UnityEngine.PlayerPrefs.GetInt("Statistics_TotalPlayTime") + UnityEngine.Time.timeSinceLevelLoad);
             UnityEngine.PlayerPrefs.SetInt("Statistics_TotalPlayTime", totalPlayTime);
-            string value_ = UnityEngine.Mathf.Ceil((StaticVariables.playerScore * 5)).ToString();
-            string res = value_;
-            for (int i = 1; i < UnityEngine.Mathf.Ceil((value_.Length / 3f)); i++)
+            string scoreText = UnityEngine.Mathf.Ceil((StaticVariables.playerScore * 5)).ToString();
+            string res = scoreText;
+            for (int i = 1; i < UnityEngine.Mathf.Ceil((scoreText.Length / 3f)); i++)
             {
-                res = res.Insert(((value_.Length - (i * 3))), " ");
+                res = res.Insert(((scoreText.Length - (i * 3))), " ");
             }
             this.tm.text = res;
             this.GameMatComp.MainMusic.Stop();
