@@ -5,15 +5,15 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of ../shared/jobs.md, on the scene that the example builds, then the rules the
-/// jobs rest on.
+/// One test for each thing the game does, on the scene that the example builds, then the rules
+/// those rest on.
 /// </summary>
-public class JobTests
+public class GameTests
 {
     private readonly GameObject main, player;
     private readonly GameMaterials materials;
 
-    public JobTests()
+    public GameTests()
     {
         PlayerPrefs.DeleteAll();
         Screen.width = 1280;
